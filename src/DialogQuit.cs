@@ -157,6 +157,6 @@ public class DialogQuit : MonoBehaviour
 
     public void OtherGame()
     {
-        
+        MyAdsManager.ShowMoreGame();
     }
 }

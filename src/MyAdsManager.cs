@@ -95,6 +95,7 @@ public class MyAdsManager : MonoBehaviour {
 		if(numAdsShow < 4){
 			if(interstitial.IsLoaded()) {
 				interstitial.Show();
+				numAdsShow++;
 			}
 		}
 	}
