@@ -130,7 +130,7 @@ public abstract class Level
 		h.posTarget = h.transformeffs = slots;
 		h.Cameff = flash;
 		h.eff = Make ("glow", 0, 0, heart);
-		h.particles = Hidden ("sparkles");
+		h.particles = Make ("sparkles");
 		heart.SetActive (false);
 	}
 
@@ -148,6 +148,40 @@ public abstract class Level
 		drap.typeAction = DrapItem.TypeAction.Drap;
 		drap.positionDefaultToUse = g.transform.position;
 		return drap;
+	}
+
+	/// <summary>
+	/// Adds a care step's script and sets its fields by name, as the scene's saved values are: the
+	/// target, the heart prefab and index, the level's Control, the parent item and a help object.
+	/// </summary>
+	protected T Step<T> (GameObject on, GameObject target, int index) where T : MonoBehaviour
+	{
+		if (on.GetComponent<AudioSource> () == null)
+			on.AddComponent<AudioSource> ();
+		T step = on.AddComponent<T> ();
+		foreach (FieldInfo f in typeof (T).GetFields ()) {
+			object value = f.Name switch {
+				"Target" or "target" => target,
+				"Hearteff" => heart,
+				"indexHeart" => index,
+				"control" or "controler" => control,
+				"parent" or "Parent" => on.transform.parent.gameObject,
+				"Help" => Make ("help"),
+				_ => null
+			};
+			if (value != null)
+				f.SetValue (step, value);
+		}
+		return step;
+	}
+
+	/// <summary>
+	/// A step on a small child at the tip of the item, 0.6 above its centre.
+	/// </summary>
+	protected T Checker<T> (DrapItem item, GameObject target, int index) where T : MonoBehaviour
+	{
+		Vector3 p = item.transform.position;
+		return Step<T> (Box ("tip", p.x, p.y + 0.6f, item.gameObject, 0.2f), target, index);
 	}
 
 	protected void Point (float x, float y)
