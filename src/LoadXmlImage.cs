@@ -39,31 +39,22 @@ public class LoadXmlImage : MonoBehaviour {
 		mySpriteEnd = ToSprite (img);
 		GooglePlayIdEnd = apps ["imageEnd"].GetAttribute ("id");
 
-		XmlNodeList zone = apps.GetElementsByTagName ("zoneAC");
-		AppInAppGetter.SetLengthGameZoneAC (zone.Count);
-		foreach (XmlElement game in zone) {
-			img = new WWW (ImageUrl (game));
-			yield return img;
-			AppInAppGetter.PushGame_ZoneAC (game.GetAttribute ("id"), ToSprite (img));
-		}
+		yield return StartCoroutine (LoadZone (apps, "zoneAC", AppInAppGetter.SetLengthGameZoneAC, AppInAppGetter.PushGame_ZoneAC));
 		AppInAppGetter.LoadAdsDone_ZoneAC = true;
-
-		zone = apps.GetElementsByTagName ("zoneACEnd");
-		AppInAppGetter.SetLengthGameZoneACEnd (zone.Count);
-		foreach (XmlElement game in zone) {
-			img = new WWW (ImageUrl (game));
-			yield return img;
-			AppInAppGetter.PushGame_ZoneACEnd (game.GetAttribute ("id"), ToSprite (img));
-		}
-
-		zone = apps.GetElementsByTagName ("zoneB");
-		AppInAppGetter.SetLengthGameZoneB (zone.Count);
-		foreach (XmlElement game in zone) {
-			img = new WWW (ImageUrl (game));
-			yield return img;
-			AppInAppGetter.PushGame_ZoneB (game.GetAttribute ("id"), ToSprite (img));
-		}
+		yield return StartCoroutine (LoadZone (apps, "zoneACEnd", AppInAppGetter.SetLengthGameZoneACEnd, AppInAppGetter.PushGame_ZoneACEnd));
+		yield return StartCoroutine (LoadZone (apps, "zoneB", AppInAppGetter.SetLengthGameZoneB, AppInAppGetter.PushGame_ZoneB));
 		AppInAppGetter.LoadAdsDone_ZoneB = true;
+	}
+
+	IEnumerator LoadZone (XmlElement apps, string zone, Action<int> setLength, Action<string, Sprite> push)
+	{
+		XmlNodeList games = apps.GetElementsByTagName (zone);
+		setLength (games.Count);
+		foreach (XmlElement game in games) {
+			WWW img = new WWW (ImageUrl (game));
+			yield return img;
+			push (game.GetAttribute ("id"), ToSprite (img));
+		}
 	}
 
 	string ImageUrl (XmlElement entry)
