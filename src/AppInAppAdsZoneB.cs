@@ -70,6 +70,10 @@ public class AppInAppAdsZoneB : MonoBehaviour
     public void ShowAds()
     {
         // Clicks stay off until a valid entry is shown.
+        if (myColl == null)
+        {
+            myColl = GetComponent<BoxCollider2D>();
+        }
         if (myColl != null)
         {
             myColl.enabled = false;
@@ -94,10 +98,6 @@ public class AppInAppAdsZoneB : MonoBehaviour
         if (render == null)
         {
             render = GetComponent<SpriteRenderer>();
-        }
-        if (myColl == null)
-        {
-            myColl = GetComponent<BoxCollider2D>();
         }
         if (Connect.Connected && s != null && s != string.Empty && sprite != null)
         {

@@ -287,8 +287,9 @@ public class MenuTests : Level
 	}
 
 	[Fact]
-	public void QuitDialogWithoutEntriesTurnsToPlainButtons ()
+	public void QuitDialogWithoutEntriesTurnsToPlainButtonsWithTilesOpeningNothing ()
 	{
+		Cam ();
 		AdsApp ();
 		AppInAppGetter.LengthZoneB = 0;
 		DialogQuit dialog = Dialog ();
@@ -296,6 +297,9 @@ public class MenuTests : Level
 		Host.Frame ();
 		Assert.True (dialog.bg2.activeSelf && dialog.no2.activeSelf && dialog.yes2.activeSelf);
 		Assert.False (dialog.bg1.activeSelf || dialog.rateButt.activeSelf || dialog.yes1.activeSelf);
+		Click (-1, 0);
+		Click (1, 0);
+		Assert.False (Printed ("[url] market://details?id="));
 	}
 
 	[Fact]
