@@ -130,10 +130,14 @@ public class AppInAppGetter : MonoBehaviour
         }
     }
     /// <summary>
-    /// Always returns slot 0.
+    /// Returns null until a length is set. Only slot 0 is ever read.
     /// </summary>
     public static GameInit GetGame_ZoneACEnd()
     {
+        if (LengthZoneACEnd == 0)
+        {
+            return null;
+        }
         return games_zoneACEnd[0];
     }
 

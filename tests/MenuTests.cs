@@ -242,9 +242,12 @@ public class MenuTests : Level
 	[Fact]
 	public void PromoTileWithoutIsFirstUsesTheEndZone ()
 	{
-		AdsApp ();
+		AppInAppGetter.games_zoneACEnd = null;
+		AppInAppGetter.LengthZoneACEnd = 0;
 		AppInAppAds ads = Tile (false);
-		Host.Frame ();
+		AdsApp ();
+		Host.Run (1);
+		Assert.DoesNotContain (Host.log, l => l.StartsWith ("[exception]"));
 		Assert.Equal ("com.example.g", ads.linkConnect);
 	}
 
