@@ -45,9 +45,12 @@ public class CheckThuocBaby : MonoBehaviour
             other.GetComponent<vetbenhbaby>().ShowThuoc();
             GetComponent<DrapItem>().StopMove();
             GetComponent<DrapItem>().SetPosDefault(true);
-            // Moves the hint next to a spot that is still untreated.
+            // Moves the hint next to a spot that is still untreated and shows it there.
             if (GameObject.Find("Vetbenh") != null && Help != null)
+            {
                 Help.transform.position = GameObject.Find("Vetbenh").transform.position + new Vector3(0.4f, 0.2f, 0);
+                Help.SetActive(true);
+            }
         }
     }
 
