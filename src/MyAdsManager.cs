@@ -108,6 +108,7 @@ public class MyAdsManager : MonoBehaviour {
 	public void HandleInterstitialClosed(object sender, System.EventArgs args)
 	{
 
+		interstitial.Destroy();
 		interstitial = new InterstitialAd(INTERSTITITALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		AdRequest request = new AdRequest.Builder().Build();
