@@ -100,6 +100,9 @@ public class AppInAppAds : MonoBehaviour
                         numberToshow = 1;
                     }
                     Texture2D myTexture = sprite.texture;
+                    // The quarter cut a second ago is replaced below, so it is destroyed here.
+                    if (render.sprite != null && render.sprite.texture == myTexture)
+                        Destroy(render.sprite);
                     // The link must hold at least four ids. Rect origins are bottom-left, so ids 0
                     // and 1 map to the top-left and top-right quarters, and ids 2 and 3 to the
                     // bottom row. On a 512x512 texture, quarter 2 starts at x 256, y 0.
