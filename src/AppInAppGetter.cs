@@ -70,7 +70,7 @@ public class AppInAppGetter : MonoBehaviour
     static int CountGameIDPush_ZoneB = 0;
     static int indexGame_ZoneAC = 0;
     static int indexGame_ZoneB = 0;
-    static int checkForReapeat = 0;
+    static int checkForRepeat = 0;
     static int prevZoneUsed = 0;
 
 
@@ -177,11 +177,11 @@ public class AppInAppGetter : MonoBehaviour
             return null;
         }
         indexGame_ZoneB = UnityEngine.Random.Range(0, 4);
-        checkForReapeat++;
+        checkForRepeat++;
 
-        if (checkForReapeat == 2)
+        if (checkForRepeat == 2)
         {
-            checkForReapeat = 0;
+            checkForRepeat = 0;
             while (indexGame_ZoneB == prevZoneUsed)
             {
 

@@ -12,7 +12,7 @@ public class MyAdsManager : MonoBehaviour {
 	public static InterstitialAd interstitial;
 	
 	static string BANNERID = "YOUR_BANNER_AD_UNIT_ID";
-	static string INTERSTITITALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
+	static string INTERSTITIALID = "YOUR_INTERSTITIAL_AD_UNIT_ID";
 
 	public static string myURL = "market://search?q=pub:Example+Games";
 
@@ -47,7 +47,7 @@ public class MyAdsManager : MonoBehaviour {
 
 		// Interstitial
 
-		interstitial = new InterstitialAd(INTERSTITITALID);
+		interstitial = new InterstitialAd(INTERSTITIALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		AdRequest interstitialRequest = new AdRequest.Builder().Build();
 	
@@ -109,7 +109,7 @@ public class MyAdsManager : MonoBehaviour {
 	{
 
 		interstitial.Destroy();
-		interstitial = new InterstitialAd(INTERSTITITALID);
+		interstitial = new InterstitialAd(INTERSTITIALID);
 		interstitial.OnAdClosed += HandleInterstitialClosed;
 		AdRequest request = new AdRequest.Builder().Build();
 		

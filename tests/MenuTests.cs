@@ -424,7 +424,7 @@ public class MenuTests : Level
 		Assert.Equal ("e b c", string.Join (" ", System.Array.ConvertAll (AppInAppGetter.games_zoneACEnd, g => g.GetLink ())));
 		Assert.Equal ("e", AppInAppGetter.GetGame_ZoneACEnd ().GetLink ());
 
-		Static (typeof (AppInAppGetter), "checkForReapeat", 0);
+		Static (typeof (AppInAppGetter), "checkForRepeat", 0);
 		AppInAppGetter.SetLengthGameZoneB (4);
 		for (int i = 0; i < 4; i++)
 			AppInAppGetter.games_zoneB[i] = new GameInit ("b" + i, null);
