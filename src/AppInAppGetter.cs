@@ -21,7 +21,7 @@ public class GameInit
     }
     public string GetLink()
     {
-        return link.ToString();
+        return link;
     }
     public Sprite GetImage()
     {
@@ -111,7 +111,7 @@ public class AppInAppGetter : MonoBehaviour
         }
         else
         {
-            CountGameIDPush_ZoneAC = (0);
+            CountGameIDPush_ZoneAC = 0;
             games_zoneAC[CountGameIDPush_ZoneAC] = new GameInit(IdApp, imgAds);
         }
     }
@@ -125,7 +125,7 @@ public class AppInAppGetter : MonoBehaviour
         }
         else
         {
-            CountGameIDPush_ZoneACEnd = (0);
+            CountGameIDPush_ZoneACEnd = 0;
             games_zoneACEnd[CountGameIDPush_ZoneACEnd] = new GameInit(IdApp, imgAds);
         }
     }
@@ -150,7 +150,7 @@ public class AppInAppGetter : MonoBehaviour
         }
         else
         {
-            CountGameIDPush_ZoneB = (0);
+            CountGameIDPush_ZoneB = 0;
             games_zoneB[CountGameIDPush_ZoneB] = new GameInit(IdApp, imgAds);
         }
     }

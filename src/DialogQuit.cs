@@ -76,10 +76,8 @@ public class DialogQuit : MonoBehaviour
             img2.SetActive(true);
             // These two back-to-back calls are the pair that GetGame_ZoneB's repeat check keeps
             // apart.
-            AppInAppAdsZoneB script1 = (AppInAppAdsZoneB)img1.GetComponent(typeof(AppInAppAdsZoneB));
-            script1.ShowAds();
-            AppInAppAdsZoneB script2 = (AppInAppAdsZoneB)img2.GetComponent(typeof(AppInAppAdsZoneB));
-            script2.ShowAds();
+            img1.GetComponent<AppInAppAdsZoneB>().ShowAds();
+            img2.GetComponent<AppInAppAdsZoneB>().ShowAds();
         }
         else
         {
@@ -95,13 +93,11 @@ public class DialogQuit : MonoBehaviour
             // Only tiles that are still active get disabled, and then both are deactivated.
             if (img1.activeSelf)
             {
-                AppInAppAdsZoneB script1 = (AppInAppAdsZoneB)img1.GetComponent(typeof(AppInAppAdsZoneB));
-                script1.disableShit();
+                img1.GetComponent<AppInAppAdsZoneB>().disableShit();
             }
             if (img2.activeSelf)
             {
-                AppInAppAdsZoneB script2 = (AppInAppAdsZoneB)img2.GetComponent(typeof(AppInAppAdsZoneB));
-                script2.disableShit();
+                img2.GetComponent<AppInAppAdsZoneB>().disableShit();
 
             }
             img1.SetActive(false);

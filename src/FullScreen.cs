@@ -9,7 +9,7 @@ public class FullScreen : MonoBehaviour {
 		// The main camera's aspect is forced to 0.6 whatever the device screen is.
 		GameObject.Find ("Main Camera").GetComponent<Camera> ().aspect = 0.6f;
 		
-		gr = FindObjectsOfType(typeof(UnityEngine.UI.GraphicRaycaster)) as GraphicRaycaster[];
+		gr = FindObjectsOfType(typeof(GraphicRaycaster)) as GraphicRaycaster[];
 		
 		if (gr != null)
 		{

@@ -14,11 +14,11 @@ public class Loading : MonoBehaviour {
 	
 	void Start () {
 		MyAdsManager.HideBanner ();
-		loadTime = UnityEngine.GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>().loadTime;
-		showTime = UnityEngine.GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>().showTime;
-		caseToUse = UnityEngine.GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>().caseToUse;
+		loadTime = GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>().loadTime;
+		showTime = GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>().showTime;
+		caseToUse = GameObject.Find("LoadAdsApp").GetComponent<LoadRemotePolicy>().caseToUse;
 
-		UnityEngine.GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = false;
+		GameObject.Find("ImageLoad").GetComponent<Animator>().enabled = false;
 		switch(caseToUse)
 		{
 		case 1:

@@ -119,7 +119,7 @@ public class MyAdsManager : MonoBehaviour {
 
 	void OnDestroy()
 	{
-		if(Application.isEditor == true)
+		if(Application.isEditor)
 			return;
 	}
 }
