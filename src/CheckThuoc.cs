@@ -54,7 +54,7 @@ public class CheckThuoc : MonoBehaviour
         GameObject.Find("BGScreen").GetComponent<SoundEffect>().PlayAudioFinishAction();
         parent.GetComponent<DrapItem>().SetPosDefault(true);
         parent.GetComponent<ItemUsing>().SetSpriteUp();
-        parent.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
+        parent.transform.rotation = Quaternion.identity;
         Thiaeff.SetActive(true);
         GameObject a = Instantiate(this.Hearteff) as GameObject;
         a.SetActive(true);

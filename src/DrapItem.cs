@@ -166,8 +166,7 @@ public class DrapItem : MonoBehaviour {
 		}
 		// A Lerp factor of 1 returns positionDefaultToUse exactly, so the item jumps straight back
 		// without easing.
-		Vector3 t = Vector3.Lerp (transform.position, positionDefaultToUse, 1);
-		transform.position = t;
+		transform.position = Vector3.Lerp (transform.position, positionDefaultToUse, 1);
 		collider2D.enabled = true;
 	}
 

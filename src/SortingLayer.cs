@@ -3,11 +3,11 @@ using UnityEngine;
 public class SortingLayer : MonoBehaviour {
 
 	//Phan quyet dinh du doan Destroy gameObject hay khong
-	public bool IsSortLayer = new bool();
+	public bool IsSortLayer = false;
 	/// <summary>
 	/// Both flags are false by default. They are read only once, in Awake.
 	/// </summary>
-	public bool IsDestroy = new bool();
+	public bool IsDestroy = false;
 	//Truong hop dung(true) cac thuoc tinh duoi day se gan cho game object
 	public int layer;
 	public float timeLife;
