@@ -3,17 +3,17 @@ using UnityEngine.UI;
 
 public class FullScreen : MonoBehaviour {
 	public GameObject DialogQuit;
-	GraphicRaycaster[] gr;
+	GraphicRaycaster[] raycasters;
 	public bool EnableBanner = false;
 	void Start () {
 		// The main camera's aspect is forced to 0.6 whatever the device screen is.
 		GameObject.Find ("Main Camera").GetComponent<Camera> ().aspect = 0.6f;
 		
-		gr = FindObjectsOfType(typeof(GraphicRaycaster)) as GraphicRaycaster[];
+		raycasters = FindObjectsOfType(typeof(GraphicRaycaster)) as GraphicRaycaster[];
 		
-		if (gr != null)
+		if (raycasters != null)
 		{
-			foreach (GraphicRaycaster r in gr)
+			foreach (GraphicRaycaster r in raycasters)
 			{    
 				// Lets UI raycasts be blocked by 2D and 3D objects as well as by UI.
 				r.blockingObjects = GraphicRaycaster.BlockingObjects.All;

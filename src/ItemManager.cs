@@ -3,7 +3,7 @@ using UnityEngine;
 public class ItemManager : MonoBehaviour {
 	public Sprite[] imgs;
 	private SpriteRenderer render;
-	private int size;
+	private int choice;
 	// Use this for initialization
 	void Awake () {
 		// A saved index of 0 leaves the scene's sprite as it is; any other index selects that
@@ -32,25 +32,25 @@ public class ItemManager : MonoBehaviour {
 		
 		gameObject.SetActive (true);
 		render = this.GetComponent<SpriteRenderer>();
-		// size counts from 1 and wraps back to 1 after imgs.Length; with three images it goes
+		// choice counts from 1 and wraps back to 1 after imgs.Length; with three images it goes
 		// 1,2,3,1. A null entry hides the object as the empty choice.
-		if(size < imgs.Length)
+		if(choice < imgs.Length)
 		{
-			size ++;
+			choice ++;
 		}else
 		{
-			size = 1;
+			choice = 1;
 		}
 
-		if(imgs[size-1] != null)
+		if(imgs[choice-1] != null)
 		{
-			render.sprite = imgs[size-1];
+			render.sprite = imgs[choice-1];
 		}else
 		{
 			gameObject.SetActive (false);
 		}
 
-		PlayerPrefs.SetInt (gameObject.name, size-1);
+		PlayerPrefs.SetInt (gameObject.name, choice-1);
 
 	}
 }

@@ -47,10 +47,10 @@ public class ongtiem : MonoBehaviour {
 	void Next(){
 		GameObject.Find("BGScreen").GetComponent<SoundEffect>().PlayAudioFinishAction();
 		
-		GameObject soa = Instantiate(Hearteff) as GameObject;
-		soa.SetActive(true);
-		soa.GetComponent<Hearteff>().SetTarget(indexHeart);
-		soa.GetComponent<Hearteff>().Run();
+		GameObject obj = Instantiate(Hearteff) as GameObject;
+		obj.SetActive(true);
+		obj.GetComponent<Hearteff>().SetTarget(indexHeart);
+		obj.GetComponent<Hearteff>().Run();
 		control.SetFinishAction(indexHeart);
 		parent.GetComponent<DrapItem>().SetPosDefault(true);
 		
