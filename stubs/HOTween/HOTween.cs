@@ -101,8 +101,8 @@ namespace Holoville.HOTween
 		void Update ()
 		{
 			foreach (Tweener tween in tweens.ToArray ())
-				if (tweens.Remove (tween) && tween.Step (Time.deltaTime))
-					tweens.Add (tween);
+				if (!tween.Step (Time.deltaTime))
+					tweens.Remove (tween);
 		}
 	}
 }
